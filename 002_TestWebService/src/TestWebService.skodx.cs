@@ -100,6 +100,28 @@ namespace TestWebService {
     }
     
     /// <summary>
+    /// Wraps a HelloWorld document as a message part.
+    /// </summary>
+    [System.SerializableAttribute()]
+    public sealed class __TestWebService_BTWebService_tempuri_org_HelloWorld__ : Microsoft.XLANGs.Core.XmlDocumentPart {
+        
+        public __TestWebService_BTWebService_tempuri_org_HelloWorld__(Microsoft.XLANGs.Core.XMessage msg, string name, int index) : 
+                base(msg, name, index) {
+        }
+    }
+    
+    /// <summary>
+    /// Wraps a HelloWorldResponse document as a message part.
+    /// </summary>
+    [System.SerializableAttribute()]
+    public sealed class __TestWebService_BTWebService_tempuri_org_HelloWorldResponse__ : Microsoft.XLANGs.Core.XmlDocumentPart {
+        
+        public __TestWebService_BTWebService_tempuri_org_HelloWorldResponse__(Microsoft.XLANGs.Core.XMessage msg, string name, int index) : 
+                base(msg, name, index) {
+        }
+    }
+    
+    /// <summary>
     /// Message type whose single part EmailMsg carries the mail body as a string rather than an XML
     /// document.
     /// </summary>
