@@ -173,7 +173,8 @@ namespace Microsoft.BizTalk.XLANGs.BTXEngine
             request.Method = "POST";
             request.ContentType = "text/xml; charset=utf-8";
             request.Headers["SOAPAction"] = "\"" + root.NamespaceURI + root.LocalName + "\"";
-            using (XmlWriter writer = XmlWriter.Create(request.GetRequestStream()))
+            using (Stream stream = request.GetRequestStream())
+            using (XmlWriter writer = XmlWriter.Create(stream))
             {
                 writer.WriteStartElement("soap", "Envelope", SoapNamespace);
                 writer.WriteStartElement("soap", "Body", SoapNamespace);
