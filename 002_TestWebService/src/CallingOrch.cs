@@ -739,6 +739,12 @@ namespace TestWebService {
                     {
                         if (!this.ReceiveRequest.GetMessageId(ctx0.__subWrapper0.getSubscription(this), seg, 
                                 ctx1, out env)) return StopConditions.Blocked;
+                        // The activation subscription is released once its message is obtained,
+                        // as the reply subscription is at step 16.
+                        if (ctx0 != null && ctx0.__subWrapper0 != null) {
+                            ctx0.__subWrapper0.Destroy(this, ctx0);
+                            ctx0.__subWrapper0 = null;
+                        }
                         // Same release-before-replace rule as the receive of the child's reply.
                         if (ctx1.__Message_1 != null)
                             ctx1.UnrefMessage(ctx1.__Message_1);
