@@ -100,12 +100,10 @@ namespace TestWebService {
         }
         
         void ConstructorHelper() {
-            BTWebServiceClient tmpThis_4 = this;
             // Segment 0 runs the root context and segment 1 runs the body scope.
-            Segment[] tmpVar0_3 = new Segment[2];
-            tmpVar0_3[0] = new Segment(new Segment.SegmentCode(segment0), 0, 0, 0);
-            tmpVar0_3[1] = new Segment(new Segment.SegmentCode(segment1), 1, 1, 1);
-            tmpThis_4._segments = tmpVar0_3;
+            _segments = new Segment[2];
+            _segments[0] = new Segment(new Segment.SegmentCode(segment0), 0, 0, 0);
+            _segments[1] = new Segment(new Segment.SegmentCode(segment1), 1, 1, 1);
             this._Locks = 0;
             _rootContext = new __BTWebServiceClient_root_0(this);
             _stateMgrs = new IStateManager[2];

@@ -505,13 +505,11 @@ namespace TestWebService {
         }
         
         void ConstructorHelper() {
-            CallingOrch tmpThis_4 = this;
             // Segment 0 runs the root context and segment 1 runs the body scope. The indexes must
             // match the Index values of __CallingOrch_root_0 (0) and __CallingOrch_1 (1).
-            Segment[] tmpVar0_3 = new Segment[2];
-            tmpVar0_3[0] = new Segment(new Segment.SegmentCode(segment0), 0, 0, 0);
-            tmpVar0_3[1] = new Segment(new Segment.SegmentCode(segment1), 1, 1, 1);
-            tmpThis_4._segments = tmpVar0_3;
+            _segments = new Segment[2];
+            _segments[0] = new Segment(new Segment.SegmentCode(segment0), 0, 0, 0);
+            _segments[1] = new Segment(new Segment.SegmentCode(segment1), 1, 1, 1);
             this._Locks = 0;
             _rootContext = new __CallingOrch_root_0(this);
             // This has two slots, one per context. Slot 1 stays null until segment0 step 1 fills
