@@ -170,8 +170,7 @@ namespace TestWebService {
         // Clone goes through the copy constructor so the copy keeps the same port info and service
         // proxy.
         public override Microsoft.XLANGs.Core.PortBase Clone() {
-            BTWebServiceSoap obj = new BTWebServiceSoap(this);
-            return obj;
+            return new BTWebServiceSoap(this);
         }
         
         public static Hashtable OperationsInformation {
@@ -207,8 +206,7 @@ namespace TestWebService {
         }
         
         public override Microsoft.XLANGs.Core.PortBase Clone() {
-            ReceiveinputFile obj = new ReceiveinputFile(this);
-            return obj;
+            return new ReceiveinputFile(this);
         }
         
         public static Hashtable OperationsInformation {
@@ -243,8 +241,7 @@ namespace TestWebService {
         }
         
         public override Microsoft.XLANGs.Core.PortBase Clone() {
-            CallWS obj = new CallWS(this);
-            return obj;
+            return new CallWS(this);
         }
         
         public static Hashtable OperationsInformation {
@@ -278,8 +275,7 @@ namespace TestWebService {
         }
         
         public override Microsoft.XLANGs.Core.PortBase Clone() {
-            ErrorEmailPortType obj = new ErrorEmailPortType(this);
-            return obj;
+            return new ErrorEmailPortType(this);
         }
         
         public static Hashtable OperationsInformation {
@@ -313,8 +309,7 @@ namespace TestWebService {
         }
         
         public override Microsoft.XLANGs.Core.PortBase Clone() {
-            SendFile obj = new SendFile(this);
-            return obj;
+            return new SendFile(this);
         }
         
         public static Hashtable OperationsInformation {
@@ -350,8 +345,7 @@ namespace TestWebService {
         }
         
         public override Microsoft.XLANGs.Core.PortBase Clone() {
-            ParentChildCommonType_old obj = new ParentChildCommonType_old(this);
-            return obj;
+            return new ParentChildCommonType_old(this);
         }
         
         public static Hashtable OperationsInformation {
@@ -386,8 +380,7 @@ namespace TestWebService {
         }
         
         public override Microsoft.XLANGs.Core.PortBase Clone() {
-            ParentChildCommonType obj = new ParentChildCommonType(this);
-            return obj;
+            return new ParentChildCommonType(this);
         }
         
         public static Hashtable OperationsInformation {
